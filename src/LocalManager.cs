@@ -1,0 +1,51 @@
+/*
+ * Registers localised texts and images in one static list, then sets them all to English on Start.
+ * Switch flips every registered element to the other language.
+ */
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LocalManager : MonoBehaviour 
+{
+    public LocalText[] m_text;
+    public LocalImage[] m_images;
+    private bool m_english;
+    /// <summary>
+    /// The list is static, so elements from every LocalManager share it, and entries are never
+    /// removed.
+    /// </summary>
+    public static List<LocalUI> UIElements = new List<LocalUI>();
+
+    public void Start()
+    {
+        foreach (LocalText text in m_text)
+        {
+            UIElements.Add(text);
+        }
+        foreach (LocalImage sprite in m_images)
+        {
+            UIElements.Add(sprite);
+        }
+        // Start always begins in English, whatever the saved language is.
+        m_Switch(true);
+    }
+
+    private void m_Switch(bool english)
+    {
+        m_english = english;
+        foreach (LocalUI element in UIElements) 
+        {
+            element.switchLanguage(m_english);
+        }
+    }
+
+    public void Switch()
+    {
+        m_english = !m_english;
+        foreach (LocalUI element in UIElements) 
+        {
+            element.switchLanguage(m_english);
+        }
+    }
+}

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public interface LocalUI {void switchLanguage(bool english);}
