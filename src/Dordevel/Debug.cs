@@ -6,7 +6,7 @@ namespace Dordevel
     {
         static public void Log(string message)
         {
-            if (DordevelSettings.Logging)
+            if (VelveRix.VelveRixSettings.Logging)
             {
                 UnityEngine.Debug.Log(message);
             }
@@ -14,7 +14,7 @@ namespace Dordevel
 
         static public void LogError(object message)
         {
-            if (DordevelSettings.Logging)
+            if (VelveRix.VelveRixSettings.Logging)
             {
 				UnityEngine.Debug.LogError(message);
             }
