@@ -60,6 +60,7 @@ public class CatButtonsManager : MonoBehaviour
             // When i reaches the array length, no cat is left to show.
             if (i != CatManager.Instance.cats.Length)
             {
+                child.gameObject.SetActive(true);
                 child.transform.GetChild(0).GetComponent<Text>().text = string.Empty + GameValues.CatCost[i];
                 child.transform.GetChild(1).GetComponent<Text>().text = CatManager.Instance.cats[i].getName;
                 child.transform.GetChild(2).GetComponent<Text>().text = string.Empty + CatManager.Instance.cats[i].Smartness;
@@ -76,7 +77,6 @@ public class CatButtonsManager : MonoBehaviour
             }
             else
             {
-                // Nothing here reactivates a hidden button.
                 child.gameObject.SetActive(false);
             }
         }

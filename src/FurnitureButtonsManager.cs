@@ -61,6 +61,7 @@ public class FurnitureButtonsManager : MonoBehaviour
                 
             if (i != Controllers.Instance.House.Furniture.Length)
             {
+                child.gameObject.SetActive(true);
                 child.transform.GetChild(0).GetComponent<Text>().text = string.Empty + GameValues.FurnitureCost[i];
                 child.transform.GetChild(1).GetComponent<Text>().text = !TextController.Ru ? 
                     Controllers.Instance.House.FurnitureNames[i] : Controllers.Instance.House.FurnitureNamesRu[i];

@@ -34,6 +34,10 @@ public class RunMenu : MonoBehaviour {
     }
 
     public void reFill() {
+        reward = quest.Reward;
+        smart = quest.ReqSmart;
+        cute = quest.ReqCute;
+        play = quest.ReqPlayful;
         List<GameObject> children = new List<GameObject>();
         foreach (Transform child in Container.transform)
             children.Add(child.gameObject);

@@ -76,6 +76,7 @@ public class SoundPlayer : MonoBehaviour {
 
 	public void mute() {
 		muted = !muted;
+		GameValues.SoundOn = !muted;
 		if (muted) { 
 			efxSource.volume = 0;
 		}

@@ -39,7 +39,7 @@ public class Player
         start.Environment["PLAYERPREFS"] = Prefs;
         using (Process game = Process.Start(start))
         {
-            game.StandardInput.Write(string.Join("\n", lines.Select(l => l + "\n")));
+            game.StandardInput.Write(string.Concat(lines.Select(l => l + "\n")));
             game.StandardInput.Close();
             string output = game.StandardOutput.ReadToEnd();
             game.WaitForExit();
