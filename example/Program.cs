@@ -51,15 +51,15 @@ static class Program
     /// </summary>
     static void Tap(string name, int n)
     {
-        GameObject target = Scene(Engine.Roots, 0).Select(s => s.Key)
-            .Where(g => g.name == name && g.GetComponent<Button>() != null).ElementAtOrDefault(n);
-        Image image = target == null ? null : target.GetComponent<Image>();
-        if (target == null || !target.GetComponent<Button>().enabled || image != null && !image.enabled)
+        Button button = Scene(Engine.Roots, 0).Where(s => s.Key.name == name).Select(s => s.Key.GetComponent<Button>())
+            .Where(b => b != null).ElementAtOrDefault(n);
+        Image image = button == null ? null : button.GetComponent<Image>();
+        if (button == null || !button.enabled || image != null && !image.enabled)
         {
             Console.WriteLine("Nothing to tap: " + name + " " + n);
             return;
         }
-        target.GetComponent<Button>().onClick.Invoke();
+        button.onClick.Invoke();
     }
 
     /// <summary>

@@ -19,6 +19,14 @@ public class JobTests
     }
 
     /// <summary>
+    /// The names of what the shop's open tab offers.
+    /// </summary>
+    static string[] Offered(string screen)
+    {
+        return screen.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("name: ")).Select(l => l.Substring(6)).ToArray();
+    }
+
+    /// <summary>
     /// Prefs of a cat at work: its job began startedAgo minutes ago and ends in endsIn minutes.
     /// </summary>
     public static Player Working(Player player, string cat, double startedAgo, double endsIn, float cps)
@@ -103,7 +111,7 @@ public class JobTests
         string[] screens = new Player().With("FirstRun", 1).With("Money", 1000).With("Food", 4)
             .Play("tap start", "tap shop", "tap buy_cat0", "tap buy_cat0");
         string[] offered = { "Marble", "Spot", "Sharpie", "Fluf" };
-        Assert.Equal(offered, screens[2].Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("name: ")).Select(l => l.Substring(6)));
+        Assert.Equal(offered, Offered(screens[2]));
         Assert.Equal("500", Shown(screens[3], "money_text"));
         Assert.Equal("cat_marble", Shown(screens[3], "Marble"));
         Assert.Equal("Spot", Shown(screens[3], "name"));
@@ -132,7 +140,7 @@ public class JobTests
         Assert.Equal("sofa", Shown(screens[3], "sofa"));
         Assert.Equal("1000", Shown(screens[3], "money_text"));
         Assert.Contains("Analytics event FurnitureBought: Furniture Number = 0", screens[3]);
-        Assert.Equal(new[] { "Lamp", "Rug", "Scratching post" }, screens[4].Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("name: ")).Select(l => l.Substring(6)));
+        Assert.Equal(new[] { "Lamp", "Rug", "Scratching post" }, Offered(screens[4]));
         Assert.Equal("lamp", Shown(screens[5], "lamp"));
         Assert.Equal("0", Shown(screens[5], "money_text"));
         Assert.Null(Shown(screens[6], "rug"));
