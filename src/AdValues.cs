@@ -36,6 +36,7 @@ public class AdValues : MonoBehaviour {
 
 	public static void LoadInterstitial ()
 	{
+		if (interstitial != null) interstitial.Destroy();
 		interstitial = new InterstitialAd(adInterId);
 		AdRequest request = new AdRequest.Builder().Build();
 		interstitial.LoadAd(request);

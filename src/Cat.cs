@@ -152,9 +152,8 @@ public class Cat : MonoBehaviour {
 			string seconds = left.Seconds < 10 ? "0" + left.Seconds : string.Empty + left.Seconds;
 			info_text.text = getName + "\n" + TextController.getWord("is working", "сейчас на работе") + "\n" + TextController.getWord("and will be back in", "Вернётся через") + " " + hours + ":" + minutes + ":" + seconds;
 			// The balance is recomputed from time, not added up frame by frame. With CPS 1/6 and
-			// 1200 s since LastCollect it shows 200. It keeps growing past EndJob until something
-			// clears Working.
-			currentMoney = (int)((DateTime.Now - LastCollect).TotalSeconds * CPS);
+			// 1200 s since LastCollect it shows 200. It stops growing at EndJob.
+			currentMoney = (int)(((DateTime.Now < EndJob ? DateTime.Now : EndJob) - LastCollect).TotalSeconds * CPS);
 		}
 		else {
 			info_image.enabled = false;
@@ -191,7 +190,7 @@ public class Cat : MonoBehaviour {
 		if (image == null) {
 			Start();
 		}
-		return (int)((DateTime.Now - LastCollect).TotalSeconds * CPS);
+		return (int)(((DateTime.Now < EndJob ? DateTime.Now : EndJob) - LastCollect).TotalSeconds * CPS);
 	}
 
 	public void CollectMoney () {

@@ -89,11 +89,13 @@ public class CatManager : MonoBehaviour {
 
 	void Update () {
 		Cat currentCat = null;
+		List<Cat> ended = new List<Cat>();
 		foreach (KeyValuePair<Cat, Quest> pair in Quests) {
 			// DateTime.CompareTo returns 1 once now is later than EndJob. Quests whose Reward is
 			// already 0 are skipped.
 			if (DateTime.Now.CompareTo(pair.Key.EndJob) >= 1 && pair.Value.Reward != 0) {
 				currentCat = pair.Key;
+				ended.Add(currentCat);
 				currentCat.Working = false;
 
 				var go_reward = Instantiate(reward);
@@ -121,10 +123,10 @@ public class CatManager : MonoBehaviour {
 			}
 		}
 		
-		// The entry is removed after the loop because changing a Dictionary while enumerating it
-		// throws. Only the last cat matched in this frame is removed here.
+		// The entries are removed after the loop because changing a Dictionary while enumerating it
+		// throws.
 		if (currentCat != null) {
-			Quests.Remove(currentCat);
+			ended.ForEach(cat => Quests.Remove(cat));
 			SaveQuests();
 		}
 	}

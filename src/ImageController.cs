@@ -49,6 +49,8 @@ public class ImageController : MonoBehaviour {
     }
 
     void Start() {
+        // TranslateButtons switches the language, so switching first keeps the current one.
+        TextController.Ru = !TextController.Ru;
         TranslateButtons();
     }
 

@@ -1,5 +1,5 @@
 /*
- * Registers localised texts and images in one static list, then sets them all to English on Start.
+ * Registers localised texts and images in one static list, then sets their language on Start.
  * Switch flips every registered element to the other language.
  */
 using System.Collections.Generic;
@@ -12,8 +12,8 @@ public class LocalManager : MonoBehaviour
     public LocalImage[] m_images;
     private bool m_english;
     /// <summary>
-    /// The list is static, so elements from every LocalManager share it, and entries are never
-    /// removed.
+    /// The list is static, so elements from every LocalManager share it. Destroyed entries are
+    /// removed at each switch.
     /// </summary>
     public static List<LocalUI> UIElements = new List<LocalUI>();
 
@@ -27,13 +27,14 @@ public class LocalManager : MonoBehaviour
         {
             UIElements.Add(sprite);
         }
-        // Start always begins in English, whatever the saved language is.
-        m_Switch(true);
+        // Start shows the language that is set.
+        m_Switch(!TextController.Ru);
     }
 
     private void m_Switch(bool english)
     {
         m_english = english;
+        UIElements.RemoveAll(element => !(element as Object));
         foreach (LocalUI element in UIElements) 
         {
             element.switchLanguage(m_english);
@@ -43,6 +44,7 @@ public class LocalManager : MonoBehaviour
     public void Switch()
     {
         m_english = !m_english;
+        UIElements.RemoveAll(element => !(element as Object));
         foreach (LocalUI element in UIElements) 
         {
             element.switchLanguage(m_english);

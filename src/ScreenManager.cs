@@ -194,7 +194,7 @@ public class ScreenManager : MonoBehaviour {
 
     // Change the menu on shop screen(food,cat,furniture)
     public void ShopSetTab(int i) {
-        current_shop = 0;
+        current_shop = i;
         imageController.setShopTab(i);
         Shop_Cat.SetActive(false);
         Shop_Food.SetActive(false);
@@ -217,10 +217,10 @@ public class ScreenManager : MonoBehaviour {
             TextController.updateMoney();
             Controllers.Instance.House.SaveHouse();
             GameObject.Find("Static").GetComponent<SoundPlayer>().PlaySingle(SoundPlayer.Buy);
-            showShop();
             var eventProperties = new Dictionary<string, object>
             { { "Furniture Number", current_shop } };
             Amplitude.Instance.logEvent("FurnitureBought", eventProperties);
+            showShop();
         }
 
     }

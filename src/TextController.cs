@@ -21,13 +21,14 @@ public class TextController : MonoBehaviour
     public Text ShopFoodName, shop_text_foodDescription;
     public Text ShopUpName, shop_text_upDescription;
     public Text ShopFName, shop_text_fDescription;
-    public static bool Ru = true;
+    public static bool Ru = false;
     public Text run_t_1, run_t_2, run_t_3, run_t_4;
     public static Dictionary<string, string> words = new Dictionary<string, string>();
     void Start()
     {
         
 
+        words.Clear();
         words.Add("Smartness", "Ум");
         words.Add("Friskiness", "Игривость");
         words.Add("Cuteness", "Няшность");

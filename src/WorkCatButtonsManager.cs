@@ -71,6 +71,7 @@ public class WorkCatButtonsManager : MonoBehaviour {
 
                 int safeI = k;
                 int safeC = i;
+                t.transform.GetChild(6).GetComponent<Button>().onClick.RemoveAllListeners();
                 t.transform.GetChild(6).GetComponent<Button>().onClick.AddListener(() => { SelectCat(safeI, safeC); });
             }
             else

@@ -52,6 +52,8 @@ namespace GoogleMobileAds.Api
                 OnAdClosed(this, EventArgs.Empty);
             }
         }
+
+        public void Destroy() { OnAdClosed = null; }
     }
 
     public class AdFailedToLoadEventArgs : EventArgs

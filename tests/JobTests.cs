@@ -135,15 +135,20 @@ public class JobTests
     [Fact]
     public void BuyingFurnitureShowsThePieceInTheHouse()
     {
-        string[] screens = new Player().With("FirstRun", 1).With("Money", 21000).With("Food", 4)
-            .Play("tap start", "tap shop", "tap buy_furniture", "tap tab_furniture", "tap buy_furniture0", "tap buy_furniture0");
+        string[] screens = new Player().With("FirstRun", 1).With("Money", 24000).With("Food", 4)
+            .Play("tap start", "tap shop", "tap buy_furniture", "tap tab_furniture", "tap buy_furniture", "tap tab_furniture", "tap buy_furniture0", "tap buy_furniture0");
         Assert.Equal("sofa", Shown(screens[3], "sofa"));
-        Assert.Equal("1000", Shown(screens[3], "money_text"));
+        Assert.Equal("4000", Shown(screens[3], "money_text"));
         Assert.Contains("Analytics event FurnitureBought: Furniture Number = 0", screens[3]);
         Assert.Equal(new[] { "Lamp", "Rug", "Scratching post" }, Offered(screens[4]));
-        Assert.Equal("lamp", Shown(screens[5], "lamp"));
-        Assert.Equal("0", Shown(screens[5], "money_text"));
-        Assert.Null(Shown(screens[6], "rug"));
+        // On the furniture tab the shop's buy button takes that tab's piece, the rug.
+        Assert.Equal("rug", Shown(screens[5], "rug"));
+        Assert.Contains("Analytics event FurnitureBought: Furniture Number = 2", screens[5]);
+        Assert.Equal("1000", Shown(screens[5], "money_text"));
+        Assert.Equal(new[] { "Lamp", "Scratching post" }, Offered(screens[6]));
+        Assert.Equal("lamp", Shown(screens[7], "lamp"));
+        Assert.Equal("0", Shown(screens[7], "money_text"));
+        Assert.Null(Shown(screens[8], "scratching_post"));
     }
 
     [Fact]
@@ -187,11 +192,11 @@ public class JobTests
     [Fact]
     public void AJobsEndShowsTheRewardAndTakingItAddsTheCoins()
     {
-        string[] screens = Working(new Player(), "Ginger", 6, -1, 1).With("Manager", "0_360 ").Play("tap reward_button");
-        string text = Shown(screens[0], "reward_text");
+        // The job ran for an hour and ended two hours ago: it pays for its hour alone.
+        string[] screens = Working(new Player(), "Ginger", 180, -120, 0.1f).With("Manager", "0_360 ").Play("tap reward_button");
         Assert.Equal("cat_ginger", Shown(screens[0], "reward_cat"));
-        Assert.Matches("^Your cat Ginger is back and brought 36[01]$", text);
-        Assert.Equal(400 + int.Parse(text.Split(' ').Last()), int.Parse(Shown(screens[1], "money_text")));
+        Assert.Equal("Your cat Ginger is back and brought 360", Shown(screens[0], "reward_text"));
+        Assert.Equal("760", Shown(screens[1], "money_text"));
         Assert.Contains("Analytics event Job Finished", screens[1]);
         Assert.Null(Shown(screens[1], "reward_text"));
         Assert.Null(Shown(screens[1], "info_text"));
