@@ -153,7 +153,7 @@ public class Cat : MonoBehaviour {
 			info_text.text = getName + "\n" + TextController.getWord("is working", "сейчас на работе") + "\n" + TextController.getWord("and will be back in", "Вернётся через") + " " + hours + ":" + minutes + ":" + seconds;
 			// The balance is recomputed from time, not added up frame by frame. With CPS 1/6 and
 			// 1200 s since LastCollect it shows 200. It stops growing at EndJob.
-			currentMoney = (int)(((DateTime.Now < EndJob ? DateTime.Now : EndJob) - LastCollect).TotalSeconds * CPS);
+			currentMoney = CurrentMoney();
 		}
 		else {
 			info_image.enabled = false;

@@ -43,11 +43,6 @@ public class LocalManager : MonoBehaviour
 
     public void Switch()
     {
-        m_english = !m_english;
-        UIElements.RemoveAll(element => !(element as Object));
-        foreach (LocalUI element in UIElements) 
-        {
-            element.switchLanguage(m_english);
-        }
+        m_Switch(!m_english);
     }
 }
