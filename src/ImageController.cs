@@ -26,10 +26,8 @@ public class ImageController : MonoBehaviour {
 
     //sets the right language on work and shop screens
     public void setShopTab(int i) {
-        int lang = (TextController.Ru) ? 0 : 1;
     }
     public void setWorkTab(int i) {
-        int lang = (TextController.Ru) ? 0 : 1;
     }
     public Sprite getSoundOn() {
         int lang = (TextController.Ru) ? 0 : 1;

@@ -115,7 +115,7 @@ public class JobMenu : MonoBehaviour {
             int r = Random.Range(0, Time.Count);
             int t = Time[r];
             int rw = Rewards[r];
-            quests[i] = ((GameObject)Instantiate(quest)).GetComponent<Quest>();
+            quests[i] = Instantiate(quest).GetComponent<Quest>();
             var height = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y;
             quests[i].transform.SetParent(Container.transform, false);
             quests[i].transform.position += new Vector3(0, -height/2.2f * i);

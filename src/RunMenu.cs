@@ -44,7 +44,7 @@ public class RunMenu : MonoBehaviour {
         children.ForEach(child => Destroy(child));
         for (int i = 0; i < manager.cats.Length; i++) {
             if (manager.cats[i].Enabled && !manager.cats[i].Working) {
-                catButtons[i] = (GameObject)Instantiate(CatButton);
+                catButtons[i] = Instantiate(CatButton);
                 catButtons[i].transform.position += new Vector3(100 * i, 0);
                 catButtons[i].transform.SetParent(Container.transform, false);
                 catButtons[i].GetComponent<Image>().sprite = buttons[i];
