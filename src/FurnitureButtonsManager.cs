@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public class FurnitureButtonsManager : MonoBehaviour
 {
     private Button[] _buttons;
-    private Sprite[] _cats;
+    private Sprite[] _furniture;
     private bool _init;
 
     private void Initialize()
@@ -25,10 +25,10 @@ public class FurnitureButtonsManager : MonoBehaviour
         // This holds six sprites, which must match the number of button children. Sprites are
         // stored by child index but read by furniture index, so the order of the children must
         // follow House.Furniture.
-        _cats = new Sprite[6];
+        _furniture = new Sprite[6];
         foreach (Transform child in transform)
         {
-            _cats[i] = child.GetChild(3).GetComponent<Image>().sprite;
+            _furniture[i] = child.GetChild(3).GetComponent<Image>().sprite;
             i++;
         }
     }
@@ -67,7 +67,7 @@ public class FurnitureButtonsManager : MonoBehaviour
                     Controllers.Instance.House.FurnitureNames[i] : Controllers.Instance.House.FurnitureNamesRu[i];
                 child.transform.GetChild(2).GetComponent<Text>().text = !TextController.Ru ? 
                     Controllers.Instance.House.FurnitureDescription[i] : Controllers.Instance.House.FurnitureDescriptionRu[i];
-                child.transform.GetChild(3).GetComponent<Image>().sprite = _cats[i];
+                child.transform.GetChild(3).GetComponent<Image>().sprite = _furniture[i];
                 // The closure captures this per-iteration copy, so each button keeps its own
                 // index.
                 var safeI = i;

@@ -111,7 +111,7 @@ public class JobMenu : MonoBehaviour {
             children.Add(child.gameObject);
         children.ForEach(child => Destroy(child));
         reshuffle(jobDescriptionsEn, jobDescriptionsRu);
-        for (int i = 0; i < 6; i++) {
+        for (int i = 0; i < quests.Length; i++) {
             int r = Random.Range(0, Time.Count);
             int t = Time[r];
             int rw = Rewards[r];
@@ -157,7 +157,7 @@ public class JobMenu : MonoBehaviour {
     }
 
     public void updateQuests() {
-        for (int i = 0; i < 6; i++) {
+        for (int i = 0; i < quests.Length; i++) {
             if (TextController.Ru) {
                 quests[i].children[0].text = quests[i].Ru_Description;
             }
@@ -170,7 +170,7 @@ public class JobMenu : MonoBehaviour {
     public void RepositionObjects(int ex)
     {
         var height = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y;
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < quests.Length; i++)
         {
             if (i > ex)
             {
